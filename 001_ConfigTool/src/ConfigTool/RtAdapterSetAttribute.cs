@@ -1,0 +1,31 @@
+using System;
+
+namespace ConfigTool
+{
+    /// <summary>
+    /// Tags a class with a setting name. It is allowed once per class and not inherited by
+    /// subclasses.
+    /// </summary>
+    [System.AttributeUsage(System.AttributeTargets.Class, Inherited = false, AllowMultiple = false)]
+    public class RtAdapterSetAttribute : System.Attribute
+    {
+        string m_strSettingName;
+
+        public string SettingName
+        {
+            get
+            {
+                return m_strSettingName;
+            }
+            set
+            {
+                m_strSettingName = value;
+            }
+        }
+
+        public RtAdapterSetAttribute(String strSettingName)
+        {
+            m_strSettingName = strSettingName;
+        }
+    }
+}
