@@ -56,7 +56,7 @@ namespace ScaleWebService
         public static extern IntPtr LoadLibrary(string lpFileName);
 
         [DllImport("kernel32.dll", SetLastError = true)]
-        public static extern int GetProcAddress(IntPtr hModule, string lpProcName);
+        public static extern IntPtr GetProcAddress(IntPtr hModule, string lpProcName);
 
         [DllImport("kernel32.dll", SetLastError = true)]
         public static extern bool FreeLibrary(IntPtr hModule);
@@ -80,10 +80,10 @@ namespace ScaleWebService
             {
                 if (hModule == IntPtr.Zero)
                     return null;
-                int pFuncAddress = GetProcAddress(hModule, strFuncName);
-                if (pFuncAddress == 0)
+                IntPtr pFuncAddress = GetProcAddress(hModule, strFuncName);
+                if (pFuncAddress == IntPtr.Zero)
                     return null;
-                return Marshal.GetDelegateForFunctionPointer(new IntPtr(pFuncAddress), tDelegateType);
+                return Marshal.GetDelegateForFunctionPointer(pFuncAddress, tDelegateType);
             }
             catch(Exception)
             {

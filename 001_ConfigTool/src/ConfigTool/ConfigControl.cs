@@ -28,6 +28,30 @@ namespace ConfigTool
 
         public virtual bool IsModified { get; set; }
 
+        /// <summary>
+        /// Moves this panel's Tag, and every child Tag under it, to another prefix, so one layout
+        /// serves several modules. "CardPayment.Running" under "TransferData" becomes
+        /// "TransferData.Running"; Tags outside the old prefix stay as they are.
+        /// </summary>
+        protected void MoveTags(string strNewTag)
+        {
+            string strOldPrefix = this.Tag.ToString() + ".";
+            this.Tag = strNewTag;
+            Stack<Control> stack = new Stack<Control>(this.Controls.Cast<Control>());
+            while (stack.Count > 0)
+            {
+                Control ctrl = stack.Pop();
+                if (ctrl.Tag != null && ctrl.Tag.ToString().StartsWith(strOldPrefix))
+                {
+                    ctrl.Tag = strNewTag + "." + ctrl.Tag.ToString().Substring(strOldPrefix.Length);
+                }
+                foreach (Control c in ctrl.Controls)
+                {
+                    stack.Push(c);
+                }
+            }
+        }
+
         public virtual void FillData(List<PRIRONOR.Common.Data.Setting> lstSettings)
         {
             if (lstSettings == null)

@@ -3,11 +3,12 @@ using System.Data.SqlClient;
 using System.Data.SQLite;
 using System.Windows.Forms;
 using Npgsql;
+using MySqlConnector;
 
 namespace ConfigTool
 {
     /// <summary>
-    /// Checks whether a database can be reached over one of four engines and reports the outcome
+    /// Checks whether a database can be reached over one of five engines and reports the outcome
     /// only through a message box; nothing is returned or thrown to the caller.
     /// </summary>
     public class SqlConnectionTest
@@ -15,8 +16,9 @@ namespace ConfigTool
         #region Test connection
 
         /// <summary>
-        /// The engine name must match one of the four literal strings exactly, case included; any
-        /// other value shows no message at all. The port is used only by the PostgreSQL branch.
+        /// The engine name must match one of the five literal strings exactly, case included; any
+        /// other value shows no message at all. The port is used only by the PostgreSQL and MySql
+        /// branches.
         /// </summary>
         public static void TestSqlConnection(string strSqlType, string strServerName, int nPort, string strSqlName, string strUser, string strPassword, bool bTrusted)
         {
@@ -61,6 +63,25 @@ namespace ConfigTool
                     // The connection is closed before the message box, so it is not held open
                     // while the dialog waits.
                     myNpgsqlConnection.Close();
+                    MessageBox.Show(ConfigTool.Properties.Resources.DatabaseTestConnectionOK, ConfigTool.Properties.Resources.DatabaseTestConnection, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
+                }
+                catch
+                {
+                    MessageBox.Show(ConfigTool.Properties.Resources.DatabaseTestConnectionFailed, ConfigTool.Properties.Resources.DatabaseTestConnection, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                }
+            }
+            else if (strSqlType == "MySql")
+            {
+                String strCon = "Server=" + strServerName + ";" +
+                    "Port=" + nPort + ";" +
+                    "Database=" + strSqlName + ";" +
+                    "User ID=" + strUser + ";" +
+                    "Password=" + strPassword + ";";
+                try
+                {
+                    MySqlConnection myMySqlConnection = new MySqlConnection(strCon);
+                    myMySqlConnection.Open();
+                    myMySqlConnection.Close();
                     MessageBox.Show(ConfigTool.Properties.Resources.DatabaseTestConnectionOK, ConfigTool.Properties.Resources.DatabaseTestConnection, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
                 }
                 catch

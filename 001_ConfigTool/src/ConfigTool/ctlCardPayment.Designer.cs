@@ -40,6 +40,7 @@ namespace ConfigTool
             this.chkRunning.Name = "chkRunning";
             this.chkRunning.Tag = "CardPayment.Running";
             this.chkRunning.UseVisualStyleBackColor = true;
+            this.chkRunning.CheckedChanged += new System.EventHandler(this.chkRunning_CheckedChanged);
             // 
             // ctlCardPayment
             // 

@@ -30,6 +30,11 @@ namespace ConfigTool
             }
 
             this.IsModified = false;
-        }       
+        }
+
+        private void chkRunning_CheckedChanged(object sender, EventArgs e)
+        {
+            this.IsModified = true;
+        }
     }
 }

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Linq;
 using Common = PRIRONOR.Common;
-using Util = PRIRONOR.Common.Util;
 using PRIRONOR.Common.Data;
 
 namespace ConfigTool
@@ -44,6 +43,11 @@ namespace ConfigTool
             this.IsModified = false;
         }
 
+        private void chkRunning_CheckedChanged(object sender, EventArgs e)
+        {
+            this.IsModified = true;
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -80,6 +84,7 @@ namespace ConfigTool
             this.chkRunning.Name = "chkRunning";
             this.chkRunning.Tag = "CheckOnline.Running";
             this.chkRunning.UseVisualStyleBackColor = true;
+            this.chkRunning.CheckedChanged += new EventHandler(this.chkRunning_CheckedChanged);
             // 
             // ctlOnlineMonitor
             // 

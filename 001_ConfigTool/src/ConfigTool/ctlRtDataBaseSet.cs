@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Linq;
 using System.Text;
 using Common = PRIRONOR.Common;
-using Util = PRIRONOR.Common.Util;
+using PRIRONOR.Common.Extensions;
 using PRIRONOR.Common.Data;
 using TaskServer;
 
@@ -206,26 +206,10 @@ namespace ConfigTool
 
         void btnTest_Click(object sender, EventArgs e)
         {
-            TaskServerModule module = new TaskServerModule();
-            // Tests the values currently in the boxes, not the stored setting.
-            if (module.TestDB(this.cboDBType.Text, this.txtServer.Text,
-                (int)this.numPort.Value, "", this.txtDatabase.Text, this.txtUser.Text,
-                this.txtPassword.Text, this.chkTrusted.Checked, 15))
-            {
-                MessageBox.Show(
-                    this.cboDBType.Text + " " + Properties.Resources.DatabaseTestConnectionOK,
-                    Properties.Resources.DatabaseTestConnection,
-                    MessageBoxButtons.OK,
-                    MessageBoxIcon.Asterisk);
-            }
-            else
-            {
-                MessageBox.Show(
-                    this.cboDBType.Text + " " + Properties.Resources.DatabaseTestConnectionFailed,
-                    Properties.Resources.DatabaseTestConnection,
-                    MessageBoxButtons.OK,
-                    MessageBoxIcon.Hand);
-            }
+            // Tests the values currently in the boxes, not the stored setting; the test shows
+            // its own message.
+            SqlConnectionTest.TestSqlConnection(this.cboDBType.Text, this.txtServer.Text, (int)this.numPort.Value,
+                this.txtDatabase.Text, this.txtUser.Text, this.txtPassword.Text, this.chkTrusted.Checked);
         }
 
         void numPort_Enter(object sender, EventArgs e)

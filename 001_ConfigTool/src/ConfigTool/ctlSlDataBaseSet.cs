@@ -179,16 +179,10 @@ namespace ConfigTool
 
         private void btnTest_Click(object sender, EventArgs e)
         {
-            var module = new TaskServerModule();
-            // Tests the values currently in the controls, not the stored entry.
-            if (module.TestDB(this.cboDBType.Text, this.txtServer.Text, (int)this.numPort.Value, "", this.txtDatabase.Text, this.txtUser.Text, this.txtPassword.Text, this.chkTrusted.Checked, 15))
-            {
-                MessageBox.Show(this.cboDBType.Text + " " + Properties.Resources.DatabaseTestConnectionOK, Properties.Resources.DatabaseTestConnection, MessageBoxButtons.OK, MessageBoxIcon.Information);
-            }
-            else
-            {
-                MessageBox.Show(this.cboDBType.Text + " " + Properties.Resources.DatabaseTestConnectionFailed, Properties.Resources.DatabaseTestConnection, MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
+            // Tests the values currently in the controls, not the stored entry; the test shows
+            // its own message.
+            SqlConnectionTest.TestSqlConnection(this.cboDBType.Text, this.txtServer.Text, (int)this.numPort.Value,
+                this.txtDatabase.Text, this.txtUser.Text, this.txtPassword.Text, this.chkTrusted.Checked);
         }
 
         private void numPort_Enter(object sender, EventArgs e)

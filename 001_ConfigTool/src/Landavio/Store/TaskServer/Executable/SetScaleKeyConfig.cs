@@ -93,7 +93,7 @@ namespace Landavio.Store.TaskServer.Executable
                 MTTask task = TaskConverter.CreateSetParamTask();
                 // Both steps carry the same array. The delete step returns false on a bad result,
                 // but an exception there still lets the update step run.
-                Setting setting = new Setting { Scales = ss, Name = "MTScalekey.ScaleSettings.DeleteAll" };
+                Setting setting = new Setting { Scales = ss, Name = "MTScaleKey.ScaleSettings.DeleteAll" };
                 task.Settings = new Setting[] { setting };
 
                 string strTaskInString = MTXmlSerializer.SerializeToString(task);
@@ -113,7 +113,7 @@ namespace Landavio.Store.TaskServer.Executable
             {
                 MTTask task = TaskConverter.CreateSetParamTask();
                 // The result of this step alone decides the return value.
-                Setting setting = new Setting { Scales = ss, Name = "MTScalekey.ScaleSettings.Update" };
+                Setting setting = new Setting { Scales = ss, Name = "MTScaleKey.ScaleSettings.Update" };
                 task.Settings = new Setting[] { setting };
 
                 string strTaskInString = MTXmlSerializer.SerializeToString(task);

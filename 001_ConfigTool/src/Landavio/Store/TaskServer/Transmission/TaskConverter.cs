@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using PRIRONOR.Common.DBAccess;
 using PRIRONOR.Common.Data;
 using PRIRONOR.Common.Serialization.XmlSerialize;
 

@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="WebService.asmx.cs" Class="ScaleWebService.WebService" %>
