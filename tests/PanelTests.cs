@@ -1,0 +1,100 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using ConfigTool;
+using PRIRONOR.Common.Data;
+using Xunit;
+
+namespace Tests
+{
+    public class PanelTests
+    {
+        private static Setting S(string name, string value)
+        {
+            return new Setting { Name = name, Value = value };
+        }
+
+        private static Dictionary<string, string> Values(ConfigControl ctl)
+        {
+            return ctl.GetValue().ToDictionary(o => o.Name, o => o.Value);
+        }
+
+        [Fact]
+        public void CommonSetFillsOnlyItsOwnNamesAndReadsThemBack()
+        {
+            ctlCPCommonSet ctl = new ctlCPCommonSet();
+            ctl.FillData(new List<Setting>
+            {
+                S("CardPayment.GeneralSettings.UDPPort", "70000"),
+                S("CardPayment.GeneralSettings.Used", "True"),
+                S("ReceiveTrade.GeneralSettings.TCPPort", "1234"),
+            });
+
+            Dictionary<string, string> values = Values(ctl);
+            Assert.Equal("65535", values["CardPayment.GeneralSettings.UDPPort"]);
+            Assert.Equal("2800", values["CardPayment.GeneralSettings.TCPPort"]);
+            Assert.Equal("false", values["CardPayment.GeneralSettings.Used"]);
+            Assert.False(ctl.IsModified);
+
+            ctl.FillData(new List<Setting> { S("CardPayment.GeneralSettings.Used", " true ") });
+            Assert.Equal("true", Values(ctl)["CardPayment.GeneralSettings.Used"]);
+
+            Support.Field<NumericUpDown>(ctl, "numTCPPort").Enabled = false;
+            Assert.False(Values(ctl).ContainsKey("CardPayment.GeneralSettings.TCPPort"));
+        }
+
+        [Fact]
+        public void MovedPanelUsesItsOwnPrefix()
+        {
+            ctlRtTechnicalSet ctl = new ctlRtTechnicalSet();
+            ctl.FillData(new List<Setting>
+            {
+                S("ReceiveTrade.TechnicalSettings.SendTimeout", "30"),
+                S("CardPayment.TechnicalSettings.ReceiveTimeout", "40"),
+            });
+
+            Dictionary<string, string> values = Values(ctl);
+            Assert.Equal("ReceiveTrade.TechnicalSettings", ctl.Tag);
+            Assert.Equal("30", values["ReceiveTrade.TechnicalSettings.SendTimeout"]);
+            Assert.Equal("1", values["ReceiveTrade.TechnicalSettings.ReceiveTimeout"]);
+            Assert.True(values.Keys.All(o => o.StartsWith("ReceiveTrade.TechnicalSettings.")));
+        }
+
+        [Fact]
+        public void RunningCheckBoxMarksThePanelModified()
+        {
+            ctlDataTransfer ctl = new ctlDataTransfer();
+            ctl.FillData(new List<Setting> { S("TransferData.Running", "true") });
+            Assert.False(ctl.IsModified);
+
+            Support.Field<CheckBox>(ctl, "chkRunning").Checked = false;
+
+            Assert.True(ctl.IsModified);
+            Assert.Equal("false", Values(ctl)["TransferData.Running"]);
+        }
+
+        [Fact]
+        public void DatabasePanelWritesDeleteAllThenEveryConnection()
+        {
+            ctlRtDataBaseSet ctl = new ctlRtDataBaseSet();
+            string p = "ReceiveTrade.DatabaseSettings.";
+            ctl.FillData(new List<Setting>
+            {
+                S(p + "Main.DBType", "PostgreSQL"), S(p + "Main.Server", "db"), S(p + "Main.Port", "5432"),
+                S(p + "Main.Trusted", "TRUE"),
+                S(p + "Log.DBType", "Sqlite"), S(p + "Log.Database", "/tmp/log.sqlite"),
+                S(p + "DeleteAll", null),
+            });
+
+            List<Setting> values = ctl.GetValue();
+
+            Assert.Equal(15, values.Count);
+            Assert.Equal(p + "DeleteAll", values[0].Name);
+            Assert.Equal(new[] { "DBType", "Server", "Port", "Database", "User", "Password", "Trusted" },
+                values.Skip(1).Take(7).Select(o => o.Name.Substring((p + "Main.").Length)));
+            Assert.Equal("5432", values.First(o => o.Name == p + "Main.Port").Value);
+            Assert.Equal("True", values.First(o => o.Name == p + "Main.Trusted").Value);
+            Assert.Equal("/tmp/log.sqlite", values.First(o => o.Name == p + "Log.Database").Value);
+        }
+    }
+}
