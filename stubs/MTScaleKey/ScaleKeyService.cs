@@ -2,7 +2,6 @@
 // stored settings and scale list.
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -90,13 +89,14 @@ namespace MTScaleKey
         private MTTaskResult QueryStatus(MTTask task)
         {
             Assembly service = Assembly.GetExecutingAssembly();
-            Assembly common = typeof(MTXmlSerializer).Assembly;
+            // The serializer and the data classes come from one assembly.
+            string strCommonVersion = typeof(MTXmlSerializer).Assembly.GetName().Version.ToString();
             List<SettingResult> results = m_Settings.Select(o => new SettingResult { Name = o.Name, Value = o.Value }).ToList();
             results.Add(new SettingResult { Name = SCALE_SETTINGS, Scales = m_Scales.ToArray() });
             results.Add(new SettingResult { Name = "MTScaleKey.Path", Value = service.Location });
             results.Add(new SettingResult { Name = "MTScaleKey.Version", Value = service.GetName().Version.ToString() });
-            results.Add(new SettingResult { Name = "CommonLib.Version", Value = FileVersionInfo.GetVersionInfo(common.Location).FileVersion });
-            results.Add(new SettingResult { Name = "CommonData.Version", Value = typeof(MTTask).Assembly.GetName().Version.ToString() });
+            results.Add(new SettingResult { Name = "CommonLib.Version", Value = strCommonVersion });
+            results.Add(new SettingResult { Name = "CommonData.Version", Value = strCommonVersion });
             return Complete(task, results.ToArray());
         }
 

@@ -77,11 +77,16 @@ namespace ConfigTool
             item.SubItems[chAddress.Index].Text = strAddress;
         }
 
-        private void btnAdd_Click(object sender, EventArgs e)
+        private void ShowScaleInfo(string status, Scale scale)
         {
-            FrmScaleInfo frm = new FrmScaleInfo("Add", null, m_Scales, 0);
+            FrmScaleInfo frm = new FrmScaleInfo(status, scale, m_Scales, 0);
             frm.OnSaveScaleInfo += new FrmScaleInfo.SaveScaleInfo(frm_OnSaveScaleInfo);
             frm.ShowDialog();
+        }
+
+        private void btnAdd_Click(object sender, EventArgs e)
+        {
+            ShowScaleInfo("Add", null);
         }
 
         private void btnModify_Click(object sender, EventArgs e)
@@ -90,9 +95,7 @@ namespace ConfigTool
             {
                 return;
             }
-            FrmScaleInfo frm = new FrmScaleInfo("Modify", lvScales.SelectedItems[0].Tag as Scale, m_Scales, 0);
-            frm.OnSaveScaleInfo += new FrmScaleInfo.SaveScaleInfo(frm_OnSaveScaleInfo);
-            frm.ShowDialog();
+            ShowScaleInfo("Modify", lvScales.SelectedItems[0].Tag as Scale);
         }
 
         /// <summary>
