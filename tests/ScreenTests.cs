@@ -124,6 +124,13 @@ namespace Tests
                 Assert.Equal(2, scale.DecimalDigits);
                 Assert.Equal(DialogResult.OK, frm.DialogResult);
             }
+            using (FrmScaleInfo frm = new FrmScaleInfo("Modify", new Scale { ScaleNo = 12, ScaleType = "Counter Scale", ConnectType = "Network" }, scales, 0))
+            {
+                frm.OnSaveScaleInfo += (scaleinfo, status) => saved.Add(scaleinfo);
+                frm.Show();
+                Assert.Empty(Support.CloseMessageBoxes(Support.Field<Button>(frm, "btnSave").PerformClick));
+                Assert.Equal(12, saved.Last().ScaleNo);
+            }
         }
 
         [Fact]

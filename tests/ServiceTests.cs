@@ -104,6 +104,10 @@ namespace Tests
                 form.Show();
                 MonitorLogs.Instance.MonitorList = list;
                 MonitorLogs.Instance.Start();
+                Thread listener = Support.Field<Thread>(MonitorLogs.Instance, "m_Thread");
+                MonitorLogs.Instance.Stop();
+                Assert.True(listener.Join(5000), "the listener ends after Stop");
+                MonitorLogs.Instance.Start();
                 try
                 {
                     Assert.True(MonitorLogs.Instance.IsRunning);

@@ -260,7 +260,7 @@ namespace ConfigTool
                 {
                     if (this._scaleInfo != null)
                     {
-                        this.txtScaleID.Text = this._scaleInfo.ScaleNo.ToString();
+                        this.txtScaleID.Value = this._scaleInfo.ScaleNo;
                         this.txtScaleName.Text = this._scaleInfo.ScaleName;
                         // Stored names not in the list fall back to the first item.
                         if (this.cboCommType.Items.Contains(this._scaleInfo.ConnectType.ToString()))

@@ -290,6 +290,7 @@ namespace ConfigTool
                 catch (Exception)
                 {
                     ShutDown();
+                    break;
                 }
             }
         }
