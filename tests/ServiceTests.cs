@@ -111,7 +111,10 @@ namespace Tests
                 try
                 {
                     Assert.True(MonitorLogs.Instance.IsRunning);
-                    DateTime end = DateTime.Now.AddSeconds(20);
+                    // The timer must reconnect once the service comes back.
+                    m_Service.Stop();
+                    m_Service.Start();
+                    DateTime end = DateTime.Now.AddSeconds(60);
                     while (DateTime.Now < end && !list.Items.Cast<ListViewItem>().Any(o => o.SubItems[1].Text == "MTScaleKey"))
                     {
                         m_Module.SetSettings(new List<Setting> { new Setting { Name = "CheckOnline.Running", Value = "true" } });

@@ -48,6 +48,7 @@ namespace ConfigTool
             try
             {
                 m_TimerCount = 0;
+                m_Timer.Enabled = true;
                 StartMonitor();
                 ListViewItem lv = new ListViewItem(new string[] { System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), "ConfigTool", "", "", "Start Monitor", "" });
                 // The list is capped by clearing every row once it holds more than 1000, not by
