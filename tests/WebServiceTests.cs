@@ -107,24 +107,35 @@ namespace Tests
         [Fact]
         public void FileMethodsWriteTheResultFile()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "webservice-test-" + Guid.NewGuid());
+            // Names are taken inside the application's App_Data folder.
+            string name = "webservice-test-" + Guid.NewGuid();
+            string dir = Path.Combine(WebHost.Root, "002_ScaleWebService", "src", "App_Data", name);
+            string outside = Path.Combine(Path.GetTempPath(), name);
             Directory.CreateDirectory(dir);
+            Directory.CreateDirectory(outside);
             try
             {
                 string input = Path.Combine(dir, "in.xml"), output = Path.Combine(dir, "out.xml");
                 File.WriteAllText(input, Task(99, "WANService.GeneralSettings.TCPPort", "2900"));
-                Assert.Equal("true", m_Host.Call("SetParamsInFile", input, output, true));
+                Assert.Equal("true", m_Host.Call("SetParamsInFile", name + "/in.xml", name + "/out.xml", true));
                 Assert.Equal(TaskStatusEnmus.Complete, MTXmlSerializer.DeserializeFromFile<MTTaskResult>(output).TaskStatus);
 
                 File.WriteAllText(input, Task(95, "MTScaleKey.ScaleSettings.ReadAll", null));
-                Assert.Equal("true", m_Host.Call("ExecuteInFile", input, output, false));
+                Assert.Equal("true", m_Host.Call("ExecuteInFile", name + "/in.xml", name + "/out.xml", false));
                 Assert.Equal("MTScaleKey.ScaleSettings", MTXmlSerializer.DeserializeFromFile<MTTaskResult>(output).SettingResults.Single().Name);
 
-                Assert.Equal("false", m_Host.Call("ExecuteInFile", Path.Combine(dir, "missing.xml"), output, true));
+                Assert.Equal("false", m_Host.Call("ExecuteInFile", name + "/missing.xml", name + "/out.xml", true));
+
+                // Paths outside that folder are neither read nor written.
+                File.Copy(input, Path.Combine(outside, "in.xml"));
+                Assert.Equal("false", m_Host.Call("ExecuteInFile", Path.Combine(outside, "in.xml"), Path.Combine(outside, "out.xml"), true));
+                Assert.Equal("false", m_Host.Call("SetParamsInFile", name + "/in.xml", Path.Combine(outside, "out.xml"), true));
+                Assert.False(File.Exists(Path.Combine(outside, "out.xml")));
             }
             finally
             {
                 Directory.Delete(dir, true);
+                Directory.Delete(outside, true);
             }
         }
 
@@ -145,7 +156,7 @@ namespace Tests
                 using (WebHost host = new WebHost(app))
                 {
                     Assert.Equal("SERVICE ERROR", host.Call("ExecuteInString", Task(95, "MTScaleKey.ScaleSettings.ReadAll", null)));
-                    Assert.Equal("false", host.Call("SetParamsInFile", "/tmp/in.xml", "/tmp/out.xml", true));
+                    Assert.Equal("false", host.Call("SetParamsInFile", "in.xml", "out.xml", true));
                 }
                 string log = File.ReadAllText(Path.Combine(app, "bin", "Native", "Log", "ScaleWebService.log"));
                 Assert.Contains("ScaleWebService.ExecuteTask: ExecuteInString Error = ", log);

@@ -24,7 +24,10 @@ namespace ScaleWebService
                 return;
             SetConfigDelegate setConfig = (SetConfigDelegate)(GetAddress(ptrDll, "SetConfig", typeof(SetConfigDelegate)));
             if (setConfig == null)
+            {
+                FreeLibrary(ptrDll);
                 return;
+            }
 
             bool bResult = setConfig("HostName", "ScaleWebService");
             string logDir = Path.Combine(m_CurrentPath, "Log");
@@ -34,7 +37,10 @@ namespace ScaleWebService
             WriteLogDelegate writeLog = (WriteLogDelegate)(GetAddress(ptrDll, "WriteLog", typeof(WriteLogDelegate)));
             LogFreeDelegate logFree = (LogFreeDelegate)(GetAddress(ptrDll, "LogFree", typeof(LogFreeDelegate)));
             if ((writeLog == null) || (logFree == null))
+            {
+                FreeLibrary(ptrDll);
                 return;
+            }
             writeLog(className, logMesssage, logLevel);
             logFree();
             FreeLibrary(ptrDll);
@@ -99,9 +105,10 @@ namespace ScaleWebService
         public string TaskExecuteInString(string strInput)
         {
             string strRet = "Service Error".ToUpper();
+            IntPtr hProDll = IntPtr.Zero;
             try
             {
-                IntPtr hProDll = LoadLibrary(m_CurrentPath + "MTCommonScaleAPI.dll");
+                hProDll = LoadLibrary(m_CurrentPath + "MTCommonScaleAPI.dll");
                 if (hProDll == IntPtr.Zero)
                 {
                     return strRet;
@@ -109,7 +116,6 @@ namespace ScaleWebService
 
                 ExecuteInStringDelegate funcExecute = (ExecuteInStringDelegate)(GetAddress(hProDll, "ExecuteInString", typeof(ExecuteInStringDelegate)));
                 strRet = funcExecute(strInput);
-                FreeLibrary(hProDll);
                 return strRet;
             }
             catch (Exception err)
@@ -117,13 +123,19 @@ namespace ScaleWebService
                 WriteLog("ScaleWebService.ExecuteTask", "ExecuteInString Error = " + err.Message, 5);
                 return strRet;
             }
+            finally
+            {
+                if (hProDll != IntPtr.Zero)
+                    FreeLibrary(hProDll);
+            }
         }
         public string TaskSetParamsInString(string strInput)
         {
             string strRet = "Service Error".ToUpper();
+            IntPtr hProDll = IntPtr.Zero;
             try
             {
-                IntPtr hProDll = LoadLibrary(m_CurrentPath + "MTCommonScaleAPI.dll");
+                hProDll = LoadLibrary(m_CurrentPath + "MTCommonScaleAPI.dll");
                 if (hProDll == IntPtr.Zero)
                 {
                     return strRet;
@@ -131,13 +143,17 @@ namespace ScaleWebService
 
                 SetParamsInStringDelegate funcSetParams = (SetParamsInStringDelegate)(GetAddress(hProDll, "SetParamsInString", typeof(SetParamsInStringDelegate)));
                 strRet = funcSetParams(strInput);
-                FreeLibrary(hProDll);
                 return strRet;
             }
             catch (Exception err)
             {
                 WriteLog("ScaleWebService.ExecuteTask", "SetParamsInString Error = " + err.Message, 5);
                 return strRet;
+            }
+            finally
+            {
+                if (hProDll != IntPtr.Zero)
+                    FreeLibrary(hProDll);
             }
          }
 
@@ -150,9 +166,10 @@ namespace ScaleWebService
         /// <returns></returns>
         public bool TaskExecuteInFile(string strInputFile, string strOutputFile, bool Synch)
         {
+            IntPtr hProDll = IntPtr.Zero;
             try
             {
-                IntPtr hProDll = LoadLibrary(m_CurrentPath + "MTCommonScaleAPI.dll");
+                hProDll = LoadLibrary(m_CurrentPath + "MTCommonScaleAPI.dll");
                 if (hProDll == IntPtr.Zero)
                 {
                     return false;
@@ -160,7 +177,6 @@ namespace ScaleWebService
 
                 ExecuteInFileDelegate ExecuteInFile = (ExecuteInFileDelegate)(GetAddress(hProDll, "ExecuteInFile", typeof(ExecuteInFileDelegate)));
                 bool bRet = ExecuteInFile(strInputFile, strOutputFile, Synch);
-                FreeLibrary(hProDll);
                 return bRet;
             }
             catch (Exception err)
@@ -168,13 +184,19 @@ namespace ScaleWebService
                 WriteLog("ScaleWebService.ExecuteTask", "ExecuteInFile Error = " + err.Message, 5);
                 return false;
             }
+            finally
+            {
+                if (hProDll != IntPtr.Zero)
+                    FreeLibrary(hProDll);
+            }
         }
 
         public bool TaskSetParamsInFile(string strInputFile, string strOutputFile, bool Synch)
         {
+            IntPtr hProDll = IntPtr.Zero;
             try
             {
-                IntPtr hProDll = LoadLibrary(m_CurrentPath + "MTCommonScaleAPI.dll");
+                hProDll = LoadLibrary(m_CurrentPath + "MTCommonScaleAPI.dll");
                 if (hProDll == IntPtr.Zero)
                 {
                     return false;
@@ -182,13 +204,17 @@ namespace ScaleWebService
 
                 SetParamsInFileDelegate SetParamsInFile = (SetParamsInFileDelegate)(GetAddress(hProDll, "SetParamsInFile", typeof(SetParamsInFileDelegate)));
                 bool bRet = SetParamsInFile(strInputFile, strOutputFile, Synch);
-                FreeLibrary(hProDll);
                 return bRet;
             }
             catch (Exception err)
             {
                 WriteLog("ScaleWebService.ExecuteTask", "SetParamsInFile Error = " + err.Message, 5);
                 return false;
+            }
+            finally
+            {
+                if (hProDll != IntPtr.Zero)
+                    FreeLibrary(hProDll);
             }
         }
     }
