@@ -96,5 +96,73 @@ namespace Tests
             Assert.Equal("True", values.First(o => o.Name == p + "Main.Trusted").Value);
             Assert.Equal("/tmp/log.sqlite", values.First(o => o.Name == p + "Log.Database").Value);
         }
+
+        [Fact]
+        public void ComboBoxWithNothingSelectedWritesNoSetting()
+        {
+            ConfigControl ctl = new ConfigControl();
+            Panel panel = new Panel();
+            ComboBox cbo = new ComboBox { Tag = "CardPayment.GeneralSettings.Charset" };
+            cbo.Items.Add("UTF-8");
+            panel.Controls.Add(cbo);
+            ctl.Controls.Add(panel);
+
+            Assert.Empty(ctl.GetValue());
+        }
+
+        [Fact]
+        public void DatabasePanelShowsAndDeletesTheSelectedOfTwoUnnamedConnections()
+        {
+            using (Form form = new Form())
+            {
+                ctlRtDataBaseSet ctl = new ctlRtDataBaseSet();
+                form.Controls.Add(ctl);
+                form.Show();
+                ListView list = Support.Field<ListView>(ctl, "lvDBSettings");
+                ComboBox type = Support.Field<ComboBox>(ctl, "cboDBType");
+                ctl.FillData(null);
+                Support.Field<Button>(ctl, "btnAdd").PerformClick();
+                type.SelectedIndex = 2;
+                Support.Field<Button>(ctl, "btnAdd").PerformClick();
+
+                list.Items[1].Selected = false;
+                list.Items[0].Selected = true;
+                list.Items[0].Selected = false;
+                list.Items[1].Selected = true;
+                Assert.Equal("Sqlite", type.Text);
+
+                Support.Field<Button>(ctl, "btnDelete").PerformClick();
+                Assert.Equal("PostgreSQL", ctl.GetValue().Single(o => o.Name.EndsWith(".DBType")).Value);
+            }
+        }
+
+        [Fact]
+        public void LogDatabasePanelKeepsItsConnectionsInStep()
+        {
+            using (Form form = new Form())
+            {
+                ctlSlDataBaseSet ctl = new ctlSlDataBaseSet();
+                form.Controls.Add(ctl);
+                form.Show();
+                ListView list = Support.Field<ListView>(ctl, "lvDBSettings");
+                ctl.FillData(null);
+                Support.Field<Button>(ctl, "btnAdd").PerformClick();
+                Support.Field<ComboBox>(ctl, "cboDBType").SelectedIndex = 2;
+                Support.Field<Button>(ctl, "btnAdd").PerformClick();
+                Support.Field<Button>(ctl, "btnDelete").PerformClick();
+                Assert.Equal("PostgreSQL", ctl.GetValue().Single(o => o.Name.EndsWith(".DBType")).Value);
+
+                // A Sqlite connection without a file gets the default path, stored as shown; a
+                // connection without a type can still be selected.
+                string p = "ReceiveSupervisionLog.DatabaseSettings.";
+                ctl.FillData(new List<Setting> { S(p + "Log.DBType", "Sqlite"), S(p + "Log.Database", ""), S(p + "Main.Server", "db") });
+                string database = Support.Field<TextBox>(ctl, "txtDatabase").Text;
+                Assert.EndsWith("Database/Trade.sqlite", database);
+                list.Items[0].Selected = false;
+                list.Items[1].Selected = true;
+                Assert.Equal("db", Support.Field<TextBox>(ctl, "txtServer").Text);
+                Assert.Equal(database, ctl.GetValue().Single(o => o.Name == p + "Log.Database").Value);
+            }
+        }
     }
 }

@@ -124,12 +124,15 @@ namespace Tests
                 Assert.Equal(2, scale.DecimalDigits);
                 Assert.Equal(DialogResult.OK, frm.DialogResult);
             }
-            using (FrmScaleInfo frm = new FrmScaleInfo("Modify", new Scale { ScaleNo = 12, ScaleType = "Counter Scale", ConnectType = "Network" }, scales, 0))
+            // A port of 0 is out of its box's range; the fields after it are still loaded.
+            ScaleConnectParams unused = new ScaleConnectParams { InternetParams = new ScaleConnectParamsInternetParams { Port = 0 } };
+            using (FrmScaleInfo frm = new FrmScaleInfo("Modify", new Scale { ScaleNo = 12, ScaleType = "Counter Scale", ConnectType = "Network", ConnectParams = unused, MacAddress = "00-11" }, scales, 0))
             {
                 frm.OnSaveScaleInfo += (scaleinfo, status) => saved.Add(scaleinfo);
                 frm.Show();
                 Assert.Empty(Support.CloseMessageBoxes(Support.Field<Button>(frm, "btnSave").PerformClick));
                 Assert.Equal(12, saved.Last().ScaleNo);
+                Assert.Equal("00-11", saved.Last().MacAddress);
             }
         }
 
@@ -159,6 +162,21 @@ namespace Tests
                 doc.Load(path);
                 Assert.NotNull(doc.SelectSingleNode("/root/MTScaleKey/GeneralSettings/MonitorPort"));
                 Assert.Null(doc.SelectSingleNode("/root/MTScaleKey/GeneralSettings/ServerIP"));
+
+                // Without a GeneralSettings section the modal dialog shows the failure and stays
+                // open until it is closed.
+                File.WriteAllText(path, "<root><MTScaleKey/></root>");
+                using (FrmSetServetIP frm = new FrmSetServetIP())
+                {
+                    List<string> texts = null;
+                    frm.Shown += (s, e) =>
+                    {
+                        texts = Support.CloseMessageBoxes(Support.Field<Button>(frm, "btnOk").PerformClick);
+                        frm.BeginInvoke(new System.Action(frm.Close));
+                    };
+                    Assert.Equal(DialogResult.Cancel, frm.ShowDialog());
+                    Assert.Single(texts);
+                }
             }
             finally
             {

@@ -1,6 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using ConfigTool;
@@ -131,6 +135,44 @@ namespace Tests
                 finally
                 {
                     MonitorLogs.Instance.Stop();
+                }
+            }
+        }
+
+        [Fact]
+        public void MonitorListsASenderWithoutADot()
+        {
+            string path = Path.Combine(Support.BaseDir, "MTScaleKey.config");
+            string original = File.ReadAllText(path);
+            TcpListener server = new TcpListener(IPAddress.Loopback, 0);
+            server.Start();
+            File.WriteAllText(path, original.Replace("<MonitorPort>" + m_Service.MonitorPort + "<", "<MonitorPort>" + ((IPEndPoint)server.LocalEndpoint).Port + "<"));
+            using (Form form = new Form())
+            {
+                ListView list = new ListView();
+                form.Controls.Add(list);
+                form.Show();
+                MonitorLogs.Instance.MonitorList = list;
+                try
+                {
+                    MonitorLogs.Instance.Start();
+                    using (TcpClient client = server.AcceptTcpClient())
+                    {
+                        byte[] message = Encoding.UTF8.GetBytes("<MonitorMessage><Notify><Sender>Scale</Sender><TaskID>T1</TaskID></Notify></MonitorMessage>");
+                        client.GetStream().Write(message, 0, message.Length);
+                        for (int i = 0; i < 100 && list.Items.Count < 2; i++)
+                        {
+                            Application.DoEvents();
+                            Thread.Sleep(50);
+                        }
+                    }
+                    Assert.Equal(new[] { "Scale", "T1" }, new[] { list.Items[1].SubItems[1].Text, list.Items[1].SubItems[2].Text });
+                }
+                finally
+                {
+                    MonitorLogs.Instance.Stop();
+                    File.WriteAllText(path, original);
+                    server.Stop();
                 }
             }
         }

@@ -211,6 +211,8 @@ namespace ConfigTool
             else if (ctrl is ComboBox)
             {
                 ComboBox cbo = ctrl as ComboBox;
+                // With nothing selected the box contributes no setting, so the stored value stays.
+                if (cbo.SelectedItem == null) return lstSetting;
 
                 setting.Value = cbo.SelectedItem.ToString();
             }

@@ -228,8 +228,8 @@ namespace ConfigTool
 
         /// <summary>
         /// Decimal places default to 2 unless the first setting with this exact name parses as a
-        /// decimal. Any exception, such as a value outside a control's Minimum/Maximum, silently
-        /// ends loading and leaves the remaining fields as they were.
+        /// decimal. Any exception, such as a decimal-places value outside 0–10, silently ends
+        /// loading and leaves the remaining fields as they were.
         /// </summary>
         private void FrmScaleInfo_Load(object sender, EventArgs e)
         {
@@ -242,7 +242,7 @@ namespace ConfigTool
                 {
                     if (string.Compare(setting.Name, "MTScaleKey.UserSettings.DecimalDigits") == 0)
                     {
-                        if (!decimal.TryParse(setting.Value, out num2))
+                        if (!decimal.TryParse(setting.Value, out decimal num3))
                         {
                             break;
                         }
@@ -284,13 +284,14 @@ namespace ConfigTool
                             if (this._scaleInfo.ConnectParams.NetworkParams != null)
                             {
                                 this.txtIPAddress.Text = this._scaleInfo.ConnectParams.NetworkParams.Address;
-                                // Ports outside 1–65535 throw here and end loading.
-                                this.numScalePort.Value = this._scaleInfo.ConnectParams.NetworkParams.Port;
+                                // Ports outside 1–65535, such as an unused 0, are brought into the
+                                // box's range.
+                                this.numScalePort.Value = Math.Max(this.numScalePort.Minimum, Math.Min(this.numScalePort.Maximum, this._scaleInfo.ConnectParams.NetworkParams.Port));
                             }
                             if (this._scaleInfo.ConnectParams.InternetParams != null)
                             {
                                 this.txtServerIP.Text = this._scaleInfo.ConnectParams.InternetParams.Address;
-                                this.numServerPort.Value = this._scaleInfo.ConnectParams.InternetParams.Port;
+                                this.numServerPort.Value = Math.Max(this.numServerPort.Minimum, Math.Min(this.numServerPort.Maximum, this._scaleInfo.ConnectParams.InternetParams.Port));
                             }
                         }
                         if (this._scaleInfo.DecimalDigits.HasValue)

@@ -95,11 +95,14 @@ namespace ConfigTool
                 catch
                 {
                     MessageBox.Show(ConfigTool.Properties.Resources.SetServerIPFailed, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    // Cancels the OK result that the button set, so a modal dialog stays open.
+                    this.DialogResult = DialogResult.None;
                 }
             }
             else
             {
                 MessageBox.Show(ConfigTool.Properties.Resources.SetServerIPFailed, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                this.DialogResult = DialogResult.None;
             }
         }
 

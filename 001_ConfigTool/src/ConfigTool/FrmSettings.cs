@@ -246,6 +246,7 @@ namespace ConfigTool {
         private void tbSetServerIP_Click(object sender, EventArgs e) {
             FrmSetServetIP frm = new FrmSetServetIP();
             DialogResult dlg = frm.ShowDialog();
+            frm.Dispose();
             if (dlg == DialogResult.OK) {
                 // Button state changes only after the dialog returns OK, because the address may
                 // have moved between local and remote.
@@ -288,12 +289,13 @@ namespace ConfigTool {
                     }
                 }
 
-                // The task server is asked to end the process, and the loop below waits until no
-                // process with that name is left.
+                // The task server is asked to end the process. The loop below waits up to 10 s
+                // until no process with that name is left; the kill loop then forces down the rest.
                 m_TaskServer.StopScaleKey();
                 // ProcessName has no ".exe" suffix, and it is lowercased so the match ignores
                 // case.
-                while (Process.GetProcesses().Where(o => o.ProcessName.ToLower() == "mtscalekey").Count() > 0) {
+                DateTime dtEnd = DateTime.Now.AddSeconds(10);
+                while (Process.GetProcesses().Where(o => o.ProcessName.ToLower() == "mtscalekey").Count() > 0 && DateTime.Now < dtEnd) {
                     System.Threading.Thread.Sleep(100);
                 }
                 foreach (Process p in Process.GetProcesses().Where(o => o.ProcessName.ToLower() == "mtscalekey").ToArray()) {

@@ -25,6 +25,7 @@ namespace ConfigTool
         private string m_strEndFlag = "</MonitorMessage>";
         private System.Timers.Timer m_Timer;
         private int m_TimerCount;
+        private readonly object m_TickLock = new object();
 
         private MonitorLogs()
         {
@@ -151,11 +152,16 @@ namespace ConfigTool
 
         /// <summary>
         /// Runs on a thread-pool thread. Errors are swallowed so the next tick can retry the
-        /// connection.
+        /// connection. A tick that comes while the previous one still runs, e.g. one blocked in a
+        /// slow connect, is skipped.
         /// </summary>
         void timer_Elapsed(object sender, ElapsedEventArgs e)
         {
             if (this.IsRunning == false)
+            {
+                return;
+            }
+            if (!Monitor.TryEnter(m_TickLock))
             {
                 return;
             }
@@ -182,6 +188,10 @@ namespace ConfigTool
             }
             catch (Exception)
             {
+            }
+            finally
+            {
+                Monitor.Exit(m_TickLock);
             }
         }
 
@@ -228,16 +238,21 @@ namespace ConfigTool
         /// </summary>
         private void ListenMsg()
         {
-            while (m_Socket.Connected)
+            // Reads only the socket it was started for; a reconnect's socket has its own listener.
+            // The decoder keeps a character whose bytes are split across two reads.
+            Socket socket = m_Socket;
+            Decoder decoder = Encoding.UTF8.GetDecoder();
+            while (socket.Connected)
             {
                 try
                 {
                     Byte[] bytes = new Byte[1024 * 200];
-                    Int32 recv = m_Socket.Receive(bytes);
+                    Int32 recv = socket.Receive(bytes);
                     // Zero bytes means the peer closed the connection.
                     if (recv == 0)
                         break;
-                    string strRecvMsg = ASCIIEncoding.UTF8.GetString(bytes, 0, recv);
+                    char[] chars = new char[decoder.GetCharCount(bytes, 0, recv)];
+                    string strRecvMsg = new string(chars, 0, decoder.GetChars(bytes, 0, recv, chars, 0));
                     // Newlines are removed before framing, so a tag split across a line break
                     // still matches.
                     strRecvMsg = strRecvMsg.Replace("\n", "");
@@ -290,7 +305,8 @@ namespace ConfigTool
                 }
                 catch (Exception)
                 {
-                    ShutDown();
+                    if (socket == m_Socket)
+                        ShutDown();
                     break;
                 }
             }
@@ -390,8 +406,8 @@ namespace ConfigTool
                     }
                 }
                 // The Sender column keeps only the text before the first '.'. Example: "Svc.Host"
-                // becomes "Svc".
-                ListViewItem lv = new ListViewItem(new string[] { System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), (mm.Notify.Sender == null ? "" : mm.Notify.Sender.Substring(0, mm.Notify.Sender.IndexOf('.'))), mm.Notify.TaskID, mm.Notify.TaskStatus, mm.Notify.ReturnCode.ToString(), strMsgContent });
+                // becomes "Svc", and "Svc" stays as it is.
+                ListViewItem lv = new ListViewItem(new string[] { System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), (mm.Notify.Sender == null ? "" : mm.Notify.Sender.Split('.')[0]), mm.Notify.TaskID, mm.Notify.TaskStatus, mm.Notify.ReturnCode.ToString(), strMsgContent });
                 if (MonitorList.Items.Count > 1000)
                     MonitorList.Items.Clear();
                 MonitorList.Items.Add(lv);

@@ -23,7 +23,7 @@ namespace ConfigTool
         /// Kept in the same order as lvDBSettings.Items. Several handlers index it by
         /// SelectedIndices[0], so both lists must be added to and removed from together.
         /// </summary>
-        private List<DBSetting> m_DBSettings;
+        private List<DBSetting> m_DBSettings = new List<DBSetting>();
 
         private IContainer components;
         private TableLayoutPanel tableLayoutPanel1;
@@ -80,18 +80,21 @@ namespace ConfigTool
             this.btnTest.Enabled = this.lvDBSettings.Items.Count > 0;
             // The default file path is filled only when the box is empty, so a path the user typed
             // is kept.
-            if (this.cboDBType.SelectedItem.ToString() == "Sqlite" &&
+            if (this.cboDBType.SelectedItem?.ToString() == "Sqlite" &&
                 this.txtDatabase.Text == "")
             {
                 this.txtDatabase.Text = ConfigToolHelper.Instance.ScaleKeyPath + "Database/Trade.sqlite";
+                // Stored here too, as the change handler is off while a connection is loaded.
+                if (this.lvDBSettings.SelectedItems.Count > 0)
+                    m_DBSettings[lvDBSettings.SelectedIndices[0]].Database = this.txtDatabase.Text;
             }
             // These lines run after the item-count rule, so for these five controls the database
             // type alone decides.
-            this.numPort.Enabled = this.cboDBType.SelectedItem.ToString() != "Sqlite";
-            this.txtServer.Enabled = this.cboDBType.SelectedItem.ToString() != "Sqlite";
-            this.txtUser.Enabled = this.cboDBType.SelectedItem.ToString() != "Sqlite";
-            this.txtPassword.Enabled = this.cboDBType.SelectedItem.ToString() != "Sqlite";
-            this.chkTrusted.Enabled = this.cboDBType.SelectedItem.ToString() != "Sqlite";
+            this.numPort.Enabled = this.cboDBType.SelectedItem?.ToString() != "Sqlite";
+            this.txtServer.Enabled = this.cboDBType.SelectedItem?.ToString() != "Sqlite";
+            this.txtUser.Enabled = this.cboDBType.SelectedItem?.ToString() != "Sqlite";
+            this.txtPassword.Enabled = this.cboDBType.SelectedItem?.ToString() != "Sqlite";
+            this.chkTrusted.Enabled = this.cboDBType.SelectedItem?.ToString() != "Sqlite";
         }
 
         /// <summary>
@@ -348,10 +351,8 @@ namespace ConfigTool
             // removed.
             for (int i = lvDBSettings.SelectedItems.Count - 1; i >= 0; i--)
             {
-                string strConnName = lvDBSettings.SelectedItems[i].SubItems[chConnectionName.DisplayIndex].Text;
-                // Matched by name, so names are what tie a list row to its setting.
-                m_DBSettings.RemoveAt(m_DBSettings.FindIndex(
-                    o => o.Name == strConnName));
+                // Removed by index, as both lists keep the same order; names may repeat.
+                m_DBSettings.RemoveAt(lvDBSettings.SelectedIndices[i]);
                 lvDBSettings.Items.Remove(lvDBSettings.SelectedItems[i]);
                 nMaxSeletedIndex--;
             }
@@ -371,8 +372,7 @@ namespace ConfigTool
             this.m_IsLoading = true;
             if (lvDBSettings.SelectedItems.Count > 0)
             {
-                string strConnName = lvDBSettings.SelectedItems[0].SubItems[chConnectionName.DisplayIndex].Text;
-                DBSetting setting = m_DBSettings.FirstOrDefault(o => o.Name == strConnName);
+                DBSetting setting = m_DBSettings[lvDBSettings.SelectedIndices[0]];
                 if (setting != null)
                 {
                     this.txtName.Text = setting.Name;
@@ -403,7 +403,7 @@ namespace ConfigTool
         }
 
         /// <summary>
-        /// Looks up by the row's name text rather than by index. When nothing is selected, the
+        /// Looks up by the row's index, which m_DBSettings shares. When nothing is selected, the
         /// boxes keep their last values.
         /// </summary>
         void lvDBSettings_SelectedIndexChanged(object sender, EventArgs e)
@@ -411,8 +411,7 @@ namespace ConfigTool
             m_IsLoading = true;
             if (lvDBSettings.SelectedItems.Count > 0)
             {
-                string strConnName = lvDBSettings.SelectedItems[0].SubItems[chConnectionName.DisplayIndex].Text;
-                DBSetting setting = m_DBSettings.FirstOrDefault(o => o.Name == strConnName);
+                DBSetting setting = m_DBSettings[lvDBSettings.SelectedIndices[0]];
                 if (setting != null)
                 {
                     this.txtName.Text = setting.Name;
@@ -438,8 +437,7 @@ namespace ConfigTool
             if (this.lvDBSettings.SelectedItems.Count > 0)
             {
                 ListViewItem lvItem = lvDBSettings.SelectedItems[0];
-                // Renames both the row and the setting, since lookups elsewhere match the row text
-                // against Name.
+                // Renames both the row and the setting, so the list shows the stored name.
                 lvItem.SubItems[chConnectionName.DisplayIndex].Text = txtName.Text;
                 DBSetting setting = m_DBSettings[lvDBSettings.SelectedIndices[0]];
                 setting.Name = txtName.Text;

@@ -10,7 +10,7 @@ namespace ConfigTool
     public partial class ctlSlDataBaseSet : ConfigControl
     {
         private bool m_IsLoading;
-        private List<DBSetting> m_DBSettings = null;
+        private List<DBSetting> m_DBSettings = new List<DBSetting>();
 
         public ctlSlDataBaseSet()
         {
@@ -43,17 +43,22 @@ namespace ConfigTool
             this.btnTest.Enabled = lvDBSettings.Items.Count > 0;
 
             // A Sqlite entry with no database gets the default local file path.
-            if (this.cboDBType.SelectedItem.ToString() == "Sqlite" && this.txtDatabase.Text == "")
+            if (this.cboDBType.SelectedItem?.ToString() == "Sqlite" && this.txtDatabase.Text == "")
             {
                 this.txtDatabase.Text = ConfigToolHelper.Instance.ScaleKeyPath + "Database/Trade.sqlite";
+                // Stored here too, as the change handler is off while an entry is loaded.
+                if (lvDBSettings.SelectedItems.Count > 0)
+                {
+                    this.m_DBSettings[lvDBSettings.SelectedIndices[0]].Database = this.txtDatabase.Text;
+                }
             }
 
             // A local file database needs no server, port or login, so these follow the type.
-            this.numPort.Enabled = this.cboDBType.SelectedItem.ToString() != "Sqlite";
-            this.txtServer.Enabled = this.cboDBType.SelectedItem.ToString() != "Sqlite";
-            this.txtUser.Enabled = this.cboDBType.SelectedItem.ToString() != "Sqlite";
-            this.txtPassword.Enabled = this.cboDBType.SelectedItem.ToString() != "Sqlite";
-            this.chkTrusted.Enabled = this.cboDBType.SelectedItem.ToString() != "Sqlite";
+            this.numPort.Enabled = this.cboDBType.SelectedItem?.ToString() != "Sqlite";
+            this.txtServer.Enabled = this.cboDBType.SelectedItem?.ToString() != "Sqlite";
+            this.txtUser.Enabled = this.cboDBType.SelectedItem?.ToString() != "Sqlite";
+            this.txtPassword.Enabled = this.cboDBType.SelectedItem?.ToString() != "Sqlite";
+            this.chkTrusted.Enabled = this.cboDBType.SelectedItem?.ToString() != "Sqlite";
         }
 
         private void Init()
@@ -326,10 +331,8 @@ namespace ConfigTool
             // removed.
             for (int i = lvDBSettings.SelectedItems.Count - 1; i >= 0; i--)
             {
-                string strConnName = this.lvDBSettings.SelectedItems[i].SubItems[this.chConnectionName.DisplayIndex].Text;
-                // Looks the setting up by name, so with duplicate names the first match is
-                // removed.
-                this.m_DBSettings.RemoveAt(this.m_DBSettings.FindIndex(o => o.Name == strConnName));
+                // Removed by index, as both lists keep the same order; names may repeat.
+                this.m_DBSettings.RemoveAt(this.lvDBSettings.SelectedIndices[i]);
                 this.lvDBSettings.Items.Remove(this.lvDBSettings.SelectedItems[i]);
 
                 currentIndex--;
@@ -355,9 +358,7 @@ namespace ConfigTool
 
             if (lvDBSettings.SelectedItems.Count > 0)
             {
-                string strConnName = this.lvDBSettings.SelectedItems[0].SubItems[this.chConnectionName.DisplayIndex].Text;
-
-                var setting = this.m_DBSettings.FirstOrDefault(o => o.Name == strConnName);
+                var setting = this.m_DBSettings[lvDBSettings.SelectedIndices[0]];
                 if (setting != null)
                 {
                     this.txtName.Text = setting.Name;
@@ -398,10 +399,8 @@ namespace ConfigTool
 
             if (lvDBSettings.SelectedItems.Count > 0)
             {
-                string strConnName = this.lvDBSettings.SelectedItems[0].SubItems[this.chConnectionName.DisplayIndex].Text;
-
-                // Looks the setting up by name, so with duplicate names the first match is shown.
-                var setting = this.m_DBSettings.FirstOrDefault(o => o.Name == strConnName);
+                // Looks the setting up by index, so with duplicate names the selected one is shown.
+                var setting = this.m_DBSettings[lvDBSettings.SelectedIndices[0]];
                 if (setting != null)
                 {
                     this.txtName.Text = setting.Name;

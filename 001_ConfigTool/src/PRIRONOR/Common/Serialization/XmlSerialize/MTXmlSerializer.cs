@@ -175,6 +175,7 @@ namespace PRIRONOR.Common.Serialization.XmlSerialize
             if (path == "")
             {
                 path = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
+                filename = Path.Combine(path, filename);
             }
             if (Directory.Exists(path) == false)
             {
