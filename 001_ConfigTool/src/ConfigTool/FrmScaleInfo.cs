@@ -5,7 +5,6 @@ namespace ConfigTool
     using System.ComponentModel;
     using System.Drawing;
     using System.Reflection;
-    using System.Runtime.CompilerServices;
     using System.Windows.Forms;
     using System.Xml.Serialization;
 
@@ -16,7 +15,6 @@ namespace ConfigTool
     /// </summary>
     public class FrmScaleInfo : Form
     {
-        private ConfigTool.FrmScaleInfo.SaveScaleInfo bk;
         private IContainer components;
         private ComboBox cboCommType;
         private ComboBox cboScaleType;
@@ -52,22 +50,9 @@ namespace ConfigTool
         private int _scaleEnvironment;
 
         /// <summary>
-        /// Both accessors are synchronized on this instance. Handlers are combined into bk, which
-        /// btnSave_Click invokes.
+        /// Raised by btnSave_Click.
         /// </summary>
-        public event ConfigTool.FrmScaleInfo.SaveScaleInfo OnSaveScaleInfo
-        {
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            add
-            {
-                this.bk = (ConfigTool.FrmScaleInfo.SaveScaleInfo) Delegate.Combine(this.bk, value);
-            }
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            remove
-            {
-                this.bk = (ConfigTool.FrmScaleInfo.SaveScaleInfo) Delegate.Remove(this.bk, value);
-            }
-        }
+        public event SaveScaleInfo OnSaveScaleInfo;
 
         /// <summary>
         /// scaleinfo may be null when adding; a new Scale with a fresh DeviceID is created on save.
@@ -109,7 +94,7 @@ namespace ConfigTool
 
         private void btnExit_Click(object sender, EventArgs e)
         {
-            base.Close();
+            this.Close();
         }
 
         /// <summary>
@@ -118,9 +103,6 @@ namespace ConfigTool
         /// </summary>
         private void btnSave_Click(object sender, EventArgs e)
         {
-            bool flag;
-            string str;
-            string str2;
             // Text is empty when the user clears the box, even though Value still holds a number.
             if (string.IsNullOrEmpty(this.txtScaleID.Text))
             {
@@ -143,25 +125,25 @@ namespace ConfigTool
             }
             if ((this._scales != null) && (this._scales.Count > 0))
             {
-                flag = false;
+                bool duplicate = false;
                 // Duplicate key is number, CWANID and store ID, with both IDs trimmed, e.g.
                 // "5,C1,S01". The comparison is exact and case-sensitive.
-                str = this.txtScaleID.Text + "," + this.txtCWANID.Text.Trim() + "," + this.txtStoreID.Text.Trim();
+                string key = this.txtScaleID.Text + "," + this.txtCWANID.Text.Trim() + "," + this.txtStoreID.Text.Trim();
                 foreach (Scale scale in this._scales)
                 {
                     // The record being edited is skipped by DeviceID, so it can be saved again
                     // unchanged.
                     if (scale.DeviceID != this._scaleInfo.DeviceID)
                     {
-                        str2 = scale.ScaleNo + "," + (string.IsNullOrEmpty(scale.CWANID) ? "" : scale.CWANID.Trim()) + "," + (string.IsNullOrEmpty(scale.LocalStoreID) ? "" : scale.LocalStoreID.Trim());
-                        if (str == str2)
+                        string otherKey = scale.ScaleNo + "," + (string.IsNullOrEmpty(scale.CWANID) ? "" : scale.CWANID.Trim()) + "," + (string.IsNullOrEmpty(scale.LocalStoreID) ? "" : scale.LocalStoreID.Trim());
+                        if (key == otherKey)
                         {
-                            flag = true;
+                            duplicate = true;
                             break;
                         }
                     }
                 }
-                if (flag)
+                if (duplicate)
                 {
                     MessageBox.Show(ConfigTool.Properties.Resources.ScaleInfoInputScaleRepeat, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return;
@@ -186,18 +168,18 @@ namespace ConfigTool
             this._scaleInfo.ConnectParams.InternetParams = new ScaleConnectParamsInternetParams();
             this._scaleInfo.ConnectParams.InternetParams.Address = this.txtServerIP.Text;
             this._scaleInfo.ConnectParams.InternetParams.Port = (int) this.numServerPort.Value;
-            this._scaleInfo.DecimalDigits = new int?((int) this.numDecimalDigits.Value);
+            this._scaleInfo.DecimalDigits = (int) this.numDecimalDigits.Value;
             this._scaleInfo.MacAddress = this.txtMacAddress.Text;
             this._scaleInfo.LocalStoreID = this.txtStoreID.Text.Trim();
             this._scaleInfo.CWANID = this.txtCWANID.Text.Trim();
             // When modifying, _scaleInfo is the caller's object, so its fields are already changed
             // even if no handler is attached.
-            if (this.bk != null)
+            if (this.OnSaveScaleInfo != null)
             {
-                this.bk(this._scaleInfo, this._frmStatus);
+                this.OnSaveScaleInfo(this._scaleInfo, this._frmStatus);
             }
-            base.DialogResult = DialogResult.OK;
-            base.Close();
+            this.DialogResult = DialogResult.OK;
+            this.Close();
         }
 
         /// <summary>
@@ -235,18 +217,18 @@ namespace ConfigTool
         {
             try
             {
-                decimal num2 = new decimal(2);
+                decimal decimalDigits = 2;
                 TaskServer.TaskServerModule module = new TaskServer.TaskServerModule();
                 System.Collections.Generic.List<Setting> list = module.QuerySettings();
                 foreach (Setting setting in list)
                 {
                     if (string.Compare(setting.Name, "MTScaleKey.UserSettings.DecimalDigits") == 0)
                     {
-                        if (!decimal.TryParse(setting.Value, out decimal num3))
+                        if (!decimal.TryParse(setting.Value, out _))
                         {
                             break;
                         }
-                        num2 = decimal.Parse(setting.Value);
+                        decimalDigits = decimal.Parse(setting.Value);
                         break;
                     }
                 }
@@ -254,7 +236,7 @@ namespace ConfigTool
                 // designer default.
                 if (this._frmStatus == "Add")
                 {
-                    this.numDecimalDigits.Value = num2;
+                    this.numDecimalDigits.Value = decimalDigits;
                 }
                 else if (this._frmStatus == "Modify")
                 {
@@ -300,7 +282,7 @@ namespace ConfigTool
                         }
                         else
                         {
-                            this.numDecimalDigits.Value = num2;
+                            this.numDecimalDigits.Value = decimalDigits;
                         }
                         this.txtMacAddress.Text = this._scaleInfo.MacAddress;
                         // Trimmed the same way as the duplicate key, so an unchanged record
@@ -355,7 +337,7 @@ namespace ConfigTool
             this.numScalePort.BeginInit();
             this.tableLayoutPanel1.SuspendLayout();
             this.tableLayoutPanel2.SuspendLayout();
-            base.SuspendLayout();
+            this.SuspendLayout();
             resources.ApplyResources(this.cboScaleType, "cboScaleType");
             this.cboScaleType.DropDownStyle = ComboBoxStyle.DropDownList;
             this.cboScaleType.FormattingEnabled = true;
@@ -388,11 +370,9 @@ namespace ConfigTool
             resources.ApplyResources(this.lblDecimalDigits, "lblDecimalDigits");
             this.lblDecimalDigits.Name = "lblDecimalDigits";
             resources.ApplyResources(this.numDecimalDigits, "numDecimalDigits");
-            int[] bits = new int[] { 10, 0, 0, 0 };
-            this.numDecimalDigits.Maximum = new decimal(bits);
+            this.numDecimalDigits.Maximum = new decimal(new int[] { 10, 0, 0, 0 });
             this.numDecimalDigits.Name = "numDecimalDigits";
-            int[] numArray2 = new int[] { 2, 0, 0, 0 };
-            this.numDecimalDigits.Value = new decimal(numArray2);
+            this.numDecimalDigits.Value = new decimal(new int[] { 2, 0, 0, 0 });
             this.numDecimalDigits.Enter += new EventHandler(this.txtScaleID_Enter);
             resources.ApplyResources(this.label1, "label1");
             this.label1.Name = "label1";
@@ -401,13 +381,10 @@ namespace ConfigTool
             resources.ApplyResources(this.label5, "label5");
             this.label5.Name = "label5";
             resources.ApplyResources(this.numServerPort, "numServerPort");
-            int[] numArray3 = new int[] { 0xffff, 0, 0, 0 };
-            this.numServerPort.Maximum = new decimal(numArray3);
-            int[] numArray4 = new int[] { 1, 0, 0, 0 };
-            this.numServerPort.Minimum = new decimal(numArray4);
+            this.numServerPort.Maximum = new decimal(new int[] { 65535, 0, 0, 0 });
+            this.numServerPort.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
             this.numServerPort.Name = "numServerPort";
-            int[] numArray5 = new int[] { 0x1f41, 0, 0, 0 };
-            this.numServerPort.Value = new decimal(numArray5);
+            this.numServerPort.Value = new decimal(new int[] { 8001, 0, 0, 0 });
             this.numServerPort.Enter += new EventHandler(this.txtScaleID_Enter);
             resources.ApplyResources(this.cboCommType, "cboCommType");
             this.cboCommType.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -423,20 +400,16 @@ namespace ConfigTool
             resources.ApplyResources(this.txtCWANID, "txtCWANID");
             this.txtCWANID.Name = "txtCWANID";
             resources.ApplyResources(this.txtScaleID, "txtScaleID");
-            int[] numArray6 = new int[] { 0x7fffffff, 0, 0, 0 };
-            this.txtScaleID.Maximum = new decimal(numArray6);
+            this.txtScaleID.Maximum = new decimal(new int[] { 2147483647, 0, 0, 0 });
             this.txtScaleID.Name = "txtScaleID";
             this.txtScaleID.Enter += new EventHandler(this.txtScaleID_Enter);
             resources.ApplyResources(this.lblScalePort, "lblScalePort");
             this.lblScalePort.Name = "lblScalePort";
             resources.ApplyResources(this.numScalePort, "numScalePort");
-            int[] numArray7 = new int[] { 0xffff, 0, 0, 0 };
-            this.numScalePort.Maximum = new decimal(numArray7);
-            int[] numArray8 = new int[] { 1, 0, 0, 0 };
-            this.numScalePort.Minimum = new decimal(numArray8);
+            this.numScalePort.Maximum = new decimal(new int[] { 65535, 0, 0, 0 });
+            this.numScalePort.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
             this.numScalePort.Name = "numScalePort";
-            int[] numArray9 = new int[] { 0xbb9, 0, 0, 0 };
-            this.numScalePort.Value = new decimal(numArray9);
+            this.numScalePort.Value = new decimal(new int[] { 3001, 0, 0, 0 });
             this.numScalePort.Enter += new EventHandler(this.txtScaleID_Enter);
             resources.ApplyResources(this.tableLayoutPanel1, "tableLayoutPanel1");
             this.tableLayoutPanel1.Controls.Add(this.label2, 0, 0);
@@ -474,14 +447,14 @@ namespace ConfigTool
             this.txtStoreID.Name = "txtStoreID";
             resources.ApplyResources(this, "$this");
             this.AutoScaleMode = AutoScaleMode.Font;
-            base.Controls.Add(this.tableLayoutPanel1);
-            base.FormBorderStyle = FormBorderStyle.FixedSingle;
-            base.MaximizeBox = false;
-            base.MinimizeBox = false;
-            base.Name = "FrmScaleInfo";
-            base.ShowIcon = false;
-            base.ShowInTaskbar = false;
-            base.Load += new EventHandler(this.FrmScaleInfo_Load);
+            this.Controls.Add(this.tableLayoutPanel1);
+            this.FormBorderStyle = FormBorderStyle.FixedSingle;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "FrmScaleInfo";
+            this.ShowIcon = false;
+            this.ShowInTaskbar = false;
+            this.Load += new EventHandler(this.FrmScaleInfo_Load);
             this.numDecimalDigits.EndInit();
             this.numServerPort.EndInit();
             this.txtScaleID.EndInit();
@@ -489,7 +462,7 @@ namespace ConfigTool
             this.tableLayoutPanel1.ResumeLayout(false);
             this.tableLayoutPanel1.PerformLayout();
             this.tableLayoutPanel2.ResumeLayout(false);
-            base.ResumeLayout(false);
+            this.ResumeLayout(false);
         }
 
         /// <summary>
