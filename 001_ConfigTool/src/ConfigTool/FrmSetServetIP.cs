@@ -59,7 +59,7 @@ namespace ConfigTool
 
         private void btnExit_Click(object sender, EventArgs e)
         {
-            base.Close();
+            this.Close();
         }
 
         /// <summary>
@@ -90,7 +90,7 @@ namespace ConfigTool
                     }
                     // On a save error the form stays open and shows the failure message.
                     this.objXmlDoc.Save(this.configPath);
-                    base.Close();
+                    this.Close();
                 }
                 catch
                 {
@@ -122,7 +122,7 @@ namespace ConfigTool
             this.textBox1 = new TextBox();
             this.btnOk = new Button();
             this.btnExit = new Button();
-            base.SuspendLayout();
+            this.SuspendLayout();
             resources.ApplyResources(this.lblSetServerIP, "lblSetServerIP");
             this.lblSetServerIP.Name = "lblSetServerIP";
             resources.ApplyResources(this.textBox1, "textBox1");
@@ -137,20 +137,20 @@ namespace ConfigTool
             this.btnExit.Name = "btnExit";
             this.btnExit.UseVisualStyleBackColor = true;
             this.btnExit.Click += new EventHandler(this.btnExit_Click);
-            base.AcceptButton = this.btnOk;
+            this.AcceptButton = this.btnOk;
             resources.ApplyResources(this, "$this");
             this.AutoScaleMode = AutoScaleMode.Font;
-            base.CancelButton = this.btnExit;
-            base.Controls.Add(this.btnExit);
-            base.Controls.Add(this.btnOk);
-            base.Controls.Add(this.textBox1);
-            base.Controls.Add(this.lblSetServerIP);
-            base.FormBorderStyle = FormBorderStyle.FixedDialog;
-            base.MaximizeBox = false;
-            base.MinimizeBox = false;
-            base.Name = "FrmSetServetIP";
-            base.ResumeLayout(false);
-            base.PerformLayout();
+            this.CancelButton = this.btnExit;
+            this.Controls.Add(this.btnExit);
+            this.Controls.Add(this.btnOk);
+            this.Controls.Add(this.textBox1);
+            this.Controls.Add(this.lblSetServerIP);
+            this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "FrmSetServetIP";
+            this.ResumeLayout(false);
+            this.PerformLayout();
         }
     }
 }
