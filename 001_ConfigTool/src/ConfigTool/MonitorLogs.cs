@@ -113,7 +113,7 @@ namespace ConfigTool
             // Loopback names and an empty setting all resolve through "localhost" below.
             if (ip.ToLower() == ConfigToolHelper.LOCALHOST || ip.ToLower() == ConfigToolHelper.LOCALIPV4 || string.IsNullOrEmpty(ip))
             {
-                ip = "localhost";
+                ip = ConfigToolHelper.LOCALHOST;
             }
             IPAddress[] _ipList = Dns.GetHostAddresses(ip);//获取指定 Internet 主机的地址信息。
             // Addresses are tried in DNS order. A failure on an IPv4 address aborts the whole
@@ -210,7 +210,7 @@ namespace ConfigTool
                 list.Add(request);
                 mm.Requests = list.ToArray();
                 string strMsg = PRIRONOR.Common.Serialization.XmlSerialize.MTXmlSerializer.SerializeToString(mm);
-                m_Socket.Send(ASCIIEncoding.UTF8.GetBytes(strMsg));
+                m_Socket.Send(Encoding.UTF8.GetBytes(strMsg));
             }
             catch (Exception)
             {

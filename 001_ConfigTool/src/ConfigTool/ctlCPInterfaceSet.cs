@@ -74,7 +74,7 @@ namespace ConfigTool
                     decimal val = p;
                     if (p > n.Maximum)
                     {
-                        val = n.Maximum; ;
+                        val = n.Maximum;
                     }
 
                     if (p < n.Minimum)
@@ -169,7 +169,7 @@ namespace ConfigTool
                 decimal val = numct.Value;
                 if (val > numct.Maximum)
                 {
-                    val = numct.Maximum; ;
+                    val = numct.Maximum;
                 }
 
                 if (val < numct.Minimum)
