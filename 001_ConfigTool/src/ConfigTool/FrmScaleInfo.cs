@@ -224,11 +224,11 @@ namespace ConfigTool
                 {
                     if (string.Compare(setting.Name, "MTScaleKey.UserSettings.DecimalDigits") == 0)
                     {
-                        if (!decimal.TryParse(setting.Value, out _))
+                        if (!decimal.TryParse(setting.Value, out decimal parsed))
                         {
                             break;
                         }
-                        decimalDigits = decimal.Parse(setting.Value);
+                        decimalDigits = parsed;
                         break;
                     }
                 }
